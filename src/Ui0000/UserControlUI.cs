@@ -127,6 +127,11 @@ namespace Ui0000
             Windows.Devices.Power.Battery.AggregateBattery.ReportUpdated += AggregateBattery_ReportUpdated;
         }
 
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            Windows.Devices.Power.Battery.AggregateBattery.ReportUpdated -= AggregateBattery_ReportUpdated;
+        }
+
         private async void AggregateBattery_ReportUpdated(Windows.Devices.Power.Battery sender, object args)
         {
             await UpdateInformation();
