@@ -72,6 +72,18 @@ namespace Ui0000
             // 65535 means no reading. It is above every icon threshold, so no level icon is
             // chosen.
             _batteryRemain = 65535;
+            switch (type)
+            {
+                case BatteryType.MAIN:
+                    Title = Properties.Resources.Battery1;
+                    break;
+                case BatteryType.SUB:
+                    Title = Properties.Resources.Battery2;
+                    break;
+                case BatteryType.BRIDGE:
+                    Title = Properties.Resources.BridgeBattery;
+                    break;
+            }
             if (type == BatteryType.BRIDGE)
             {
                 // Bridge batteries hide the remaining-percent labels. Other types keep
