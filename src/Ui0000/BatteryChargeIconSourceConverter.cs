@@ -35,7 +35,7 @@ namespace Ui0000
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
             // One-way only; any write-back through this converter throws.
-            throw new NotFiniteNumberException();
+            throw new NotSupportedException();
         }
     }
 }

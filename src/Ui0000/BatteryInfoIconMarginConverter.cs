@@ -34,7 +34,7 @@ namespace Ui0000
             System.Globalization.CultureInfo culture)
         {
             // 現在は使わないので未サポート
-            throw new NotFiniteNumberException();
+            throw new NotSupportedException();
         }
     }
 }

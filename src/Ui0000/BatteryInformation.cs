@@ -102,7 +102,7 @@ namespace Ui0000
             set
             {
                 _batteryType = value;
-                OnPropertyChanged("Type");
+                OnPropertyChanged("batteryType");
             }
         }
 
