@@ -30,7 +30,7 @@ namespace Ui0000
 
         private Dictionary<BatteryInformation.BatteryType, BatteryInformationDataContext> _BatteryDataContextList;
 
-        private BatteryEnviromentMode _batteryEnviromentMode = BatteryEnviromentMode.UNKNOWN;
+        private BatteryEnvironmentMode _batteryEnvironmentMode = BatteryEnvironmentMode.UNKNOWN;
 
         private event SettingChangedEventHandler _SettingChangedEvent;
 
@@ -41,11 +41,11 @@ namespace Ui0000
             public uint uFullCapacity;
         }
 
-        private enum BatteryEnviromentMode
+        private enum BatteryEnvironmentMode
         {
             UNKNOWN,
             ECO,
-            NORAMLTEMPERATURE,
+            NORMALTEMPERATURE,
             HIGHTEMPERATURE,
             AUTOTEMPERATURE
         }
@@ -89,19 +89,19 @@ namespace Ui0000
 
             _CommonCtrl = aCommonCtrl;
 
-            DashboardDateContext dateContext = _CommonCtrl.GetDashboardDataContext();
-            DataContext = dateContext;
+            DashboardDateContext dataContext = _CommonCtrl.GetDashboardDataContext();
+            DataContext = dataContext;
 
             _BatteryDataContextList = new Dictionary<BatteryInformation.BatteryType, BatteryInformationDataContext>
             {
                 {
-                    BatteryInfoMain.BatteryType , new BatteryInformationDataContext(dateContext,BatteryInfoMain.BatteryType)
+                    BatteryInfoMain.BatteryType , new BatteryInformationDataContext(dataContext,BatteryInfoMain.BatteryType)
                 },
                 {
-                    BatteryInfoSub.BatteryType , new BatteryInformationDataContext(dateContext,BatteryInfoSub.BatteryType)
+                    BatteryInfoSub.BatteryType , new BatteryInformationDataContext(dataContext,BatteryInfoSub.BatteryType)
                 },
                 {
-                    BatteryInfoBridge.BatteryType , new BatteryInformationDataContext(dateContext,BatteryInfoBridge.BatteryType)
+                    BatteryInfoBridge.BatteryType , new BatteryInformationDataContext(dataContext,BatteryInfoBridge.BatteryType)
                 }
             };
             // Each control's BatteryType, set in XAML, is the key into the dictionary. Changing a
@@ -243,15 +243,15 @@ namespace Ui0000
             }
             finally
             {
-                int activeConut = 0;
+                int activeCount = 0;
                 foreach (KeyValuePair<BatteryInformation.BatteryType, BatteryInformationDataContext> pair in _BatteryDataContextList)
                 {
                     if (pair.Value.BatteryInfo.BatterySupported)
-                        activeConut++;
+                        activeCount++;
                 }
                 // This runs even after an early return above. If the DLL is missing or fails, no
                 // battery is marked supported and the grid gets zero columns.
-                FrameGrid.Columns = activeConut;
+                FrameGrid.Columns = activeCount;
             }
         }
 
@@ -344,7 +344,7 @@ namespace Ui0000
             }
         }
 
-        private void UpdateutoHeatModeStatus(BatteryInformation.BatteryType eType,byte maskBit,byte bSetting)
+        private void UpdateAutoHeatModeStatus(BatteryInformation.BatteryType eType,byte maskBit,byte bSetting)
         {
             bool mode = false;
             // The same all-bits rule applies: every bit in maskBit must be present in bSetting for
@@ -387,13 +387,13 @@ namespace Ui0000
                 {
                     // MAIN and SUB are each checked against their own mask when the heat-available
                     // bit is set.
-                    UpdateutoHeatModeStatus(BatteryInformation.BatteryType.MAIN, HEAT_MAIN_BAT_SUPPORT_BIT, getSetting);
-                    UpdateutoHeatModeStatus(BatteryInformation.BatteryType.SUB, HEAT_SUB_BAT_SUPPORT_BIT, getSetting);
+                    UpdateAutoHeatModeStatus(BatteryInformation.BatteryType.MAIN, HEAT_MAIN_BAT_SUPPORT_BIT, getSetting);
+                    UpdateAutoHeatModeStatus(BatteryInformation.BatteryType.SUB, HEAT_SUB_BAT_SUPPORT_BIT, getSetting);
                 }
                 else
                 {
-                    UpdateutoHeatModeStatus(BatteryInformation.BatteryType.MAIN, HEAT_MAIN_BAT_SUPPORT_BIT, getSetting);
-                    UpdateutoHeatModeStatus(BatteryInformation.BatteryType.SUB, HEAT_MAIN_BAT_SUPPORT_BIT, getSetting);
+                    UpdateAutoHeatModeStatus(BatteryInformation.BatteryType.MAIN, HEAT_MAIN_BAT_SUPPORT_BIT, getSetting);
+                    UpdateAutoHeatModeStatus(BatteryInformation.BatteryType.SUB, HEAT_MAIN_BAT_SUPPORT_BIT, getSetting);
                 }
             }
             catch
@@ -402,7 +402,7 @@ namespace Ui0000
             }
         }
 
-        private BatteryEnviromentMode GetBatteryEnvironmentMode()
+        private BatteryEnvironmentMode GetBatteryEnvironmentMode()
         {
             byte retCode = 0;
             byte getSetting = 0;
@@ -410,12 +410,12 @@ namespace Ui0000
             CMiscDLL dll = GetMiscDll();
             if (dll == null)
             {
-                return BatteryEnviromentMode.UNKNOWN;
+                return BatteryEnvironmentMode.UNKNOWN;
             }
 
             if (dll.GetSetupMenuItem(ref retCode, 0, ref getSetting) != MiscError.SUCCESS || retCode != 0)
             {
-                return BatteryEnviromentMode.UNKNOWN;
+                return BatteryEnvironmentMode.UNKNOWN;
             }
 
             // Setup menu item 0 selects the mode. A value of 0 means eco, and 1 means the
@@ -423,7 +423,7 @@ namespace Ui0000
             // outside 0..2, yields UNKNOWN.
             if (getSetting == 0)
             {
-                return BatteryEnviromentMode.ECO;
+                return BatteryEnvironmentMode.ECO;
             }
 
             if (1 == getSetting)
@@ -431,51 +431,51 @@ namespace Ui0000
                 uint nvramValue = 0;
                 if (dll.GetNVRAMConfig(ref retCode, 8, ref nvramValue) != MiscError.SUCCESS || retCode != 0)
                 {
-                    return BatteryEnviromentMode.UNKNOWN;
+                    return BatteryEnvironmentMode.UNKNOWN;
                 }
 
                 if (0 == nvramValue)
                 {
-                    return BatteryEnviromentMode.NORAMLTEMPERATURE;
+                    return BatteryEnvironmentMode.NORMALTEMPERATURE;
                 }
                 else if (1 == nvramValue)
                 {
-                    return BatteryEnviromentMode.HIGHTEMPERATURE;
+                    return BatteryEnvironmentMode.HIGHTEMPERATURE;
                 }
                 else if (2 == nvramValue)
                 {
-                    return BatteryEnviromentMode.AUTOTEMPERATURE;
+                    return BatteryEnvironmentMode.AUTOTEMPERATURE;
                 }
             }
 
-            return BatteryEnviromentMode.UNKNOWN;
+            return BatteryEnvironmentMode.UNKNOWN;
         }
 
         private void UpdateEnvironmentInformation()
         {
             // A known mode is read once and cached for the life of the control. UNKNOWN is retried
             // on every refresh, so a temporary DLL failure can recover later.
-            if (BatteryEnviromentMode.UNKNOWN == _batteryEnviromentMode)
+            if (BatteryEnvironmentMode.UNKNOWN == _batteryEnvironmentMode)
             {
-                _batteryEnviromentMode = GetBatteryEnvironmentMode();
+                _batteryEnvironmentMode = GetBatteryEnvironmentMode();
             }
 
-            if (BatteryEnviromentMode.ECO == _batteryEnviromentMode)
+            if (BatteryEnvironmentMode.ECO == _batteryEnvironmentMode)
             {
                 UpdateEcoMode();
             }
-            else if (BatteryEnviromentMode.AUTOTEMPERATURE == _batteryEnviromentMode)
+            else if (BatteryEnvironmentMode.AUTOTEMPERATURE == _batteryEnvironmentMode)
             {
                 UpdateAutoHeatMode();
             }
             else
             {
                 bool mode = false;
-                if (BatteryEnviromentMode.NORAMLTEMPERATURE == _batteryEnviromentMode)
+                if (BatteryEnvironmentMode.NORMALTEMPERATURE == _batteryEnvironmentMode)
                 {
                     mode = false;
                 }
-                else if (BatteryEnviromentMode.HIGHTEMPERATURE == _batteryEnviromentMode)
+                else if (BatteryEnvironmentMode.HIGHTEMPERATURE == _batteryEnvironmentMode)
                 {
                     mode = true;
                 }
@@ -532,7 +532,7 @@ namespace Ui0000
 
                     lock (_infoLockObj)
                     {
-                        foreach (var batteryReprot in batteryList)
+                        foreach (var batteryReport in batteryList)
                         {
                             // Reports are assigned in enumeration order: the first goes to MAIN,
                             // the second to SUB. Any third or later report is ignored because the
@@ -549,7 +549,7 @@ namespace Ui0000
                                 // percent. For example, 30000 mWh remaining of 60000 mWh full
                                 // gives 50. A null capacity (Value throws) or a zero full capacity
                                 // (divide by zero) falls into the catch and shows 0.
-                                percent = Math.Round((decimal)batteryReprot.RemainingCapacityInMilliwattHours.Value / (decimal)batteryReprot.FullChargeCapacityInMilliwattHours.Value * 100);
+                                percent = Math.Round((decimal)batteryReport.RemainingCapacityInMilliwattHours.Value / (decimal)batteryReport.FullChargeCapacityInMilliwattHours.Value * 100);
                             }
                             catch
                             {
@@ -561,7 +561,7 @@ namespace Ui0000
                             batinfo.BatteryRemain = (ushort)percent;
                             // Status values not listed leave the previous status and connection
                             // flag in place; only the percentage is updated.
-                            switch (batteryReprot.Status)
+                            switch (batteryReport.Status)
                             {
                                 case Windows.System.Power.BatteryStatus.NotPresent:
                                     SetUnknownInformation(enumerator.Current);
