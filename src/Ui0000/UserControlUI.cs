@@ -161,8 +161,7 @@ namespace Ui0000
         {
             // Nothing here is user settable, so the control always reports success and a default
             // state.
-            bool bResult = true;
-            return bResult;
+            return true;
         }
 
         /// <summary>
@@ -171,8 +170,7 @@ namespace Ui0000
         /// <returns>result</returns>
         public bool IsDefault()
         {
-            bool bResult = true;
-            return bResult;
+            return true;
         }
 
         /// <summary>
@@ -189,13 +187,7 @@ namespace Ui0000
 
             // The direct cast throws if MiscDLL holds some other type. Only a null value returns
             // null.
-            CMiscDLL miscDll = (CMiscDLL)dataContext.MiscDLL;
-            if (miscDll == null)
-            {
-                return null;
-            }
-
-            return miscDll;
+            return (CMiscDLL)dataContext.MiscDLL;
         }
 
         /// <summary>
