@@ -19,7 +19,7 @@ namespace Ui0000
         /// 画面スキンKey(0:business 1:field)
         public static readonly DependencyProperty SkinProperty =
             DependencyProperty.Register("Skin", typeof(Dashboard.SkinType), typeof(BatteryImageList),
-                new UIPropertyMetadata(Dashboard.SkinType.Business, new PropertyChangedCallback(OnSourceChanged)));
+                new UIPropertyMetadata(Dashboard.SkinType.Business, new PropertyChangedCallback(OnSkinChanged)));
         public Dashboard.SkinType Skin
         {
             get { return (Dashboard.SkinType)GetValue(SkinProperty); }
@@ -53,21 +53,21 @@ namespace Ui0000
             }
         }
 
-        private static void OnSourceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        private static void OnSkinChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var kvp = d as BatteryImageList;
-            if (kvp != null)
+            var imageList = d as BatteryImageList;
+            if (imageList != null)
             {
-                kvp.Update();
+                imageList.Update();
             }
         }
 
         private static void OnRemainChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var kvp = d as BatteryImageList;
-            if (kvp != null)
+            var imageList = d as BatteryImageList;
+            if (imageList != null)
             {
-                kvp.Update();
+                imageList.Update();
             }
         }
     }
