@@ -18,8 +18,8 @@ namespace Ui0000
             // Any other input type is passed through with no images touched.
             if (ctrl != null)
             {
-                ((Image)ctrl.BatteryInfo.ControlObject.ChageIcon).Source = 
-                    ctrl.BatteryInfo.ControlObject.ChageIcon.ImageList[(int)ctrl.CommonStyle.Skin];
+                ((Image)ctrl.BatteryInfo.ControlObject.ChargeIcon).Source = 
+                    ctrl.BatteryInfo.ControlObject.ChargeIcon.ImageList[(int)ctrl.CommonStyle.Skin];
 
                 ((Image)ctrl.BatteryInfo.ControlObject.EcoModeIcon).Source =
                     ctrl.BatteryInfo.ControlObject.EcoModeIcon.ImageList[(int)ctrl.CommonStyle.Skin];

@@ -61,7 +61,7 @@ namespace Ui0000
         private bool _heatMode;
 
         // シンクロバッテリーを含む残量の表示
-        private Visibility _remainVisivility;
+        private Visibility _remainVisibility;
 
         /// <summary>
         /// Constructor
@@ -88,7 +88,7 @@ namespace Ui0000
             {
                 // Bridge batteries hide the remaining-percent labels. Other types keep
                 // default(Visibility), which is Visible.
-                RemainVisivility = Visibility.Hidden;
+                RemainVisibility = Visibility.Hidden;
             }
         }
 
@@ -207,16 +207,16 @@ namespace Ui0000
         }
 
         /// シンクロバッテリーを含む残量の表示
-        public Visibility RemainVisivility
+        public Visibility RemainVisibility
         {
             get
             {
-                return _remainVisivility;
+                return _remainVisibility;
             }
             set
             {
-                _remainVisivility = value;
-                OnPropertyChanged("RemainVisivility");
+                _remainVisibility = value;
+                OnPropertyChanged("RemainVisibility");
             }
         }
 

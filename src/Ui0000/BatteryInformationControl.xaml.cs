@@ -61,9 +61,9 @@ namespace Ui0000
                 new BitmapImage(new Uri(@"pack://application:,,,/Ui0000;component/Images/field/status_icon_battery_charge.png")),
             };
 
-            ChageIcon.ImageList = list;
+            ChargeIcon.ImageList = list;
             // Picks the initial image for the Skin in effect at construction.
-            this.ChageIcon.Source = list[(int)ChageIcon.Skin];
+            this.ChargeIcon.Source = list[(int)ChargeIcon.Skin];
 
             // ECO Modeアイコンリボンを生成
             list = new List<System.Windows.Media.ImageSource>()
