@@ -51,7 +51,7 @@ namespace Dashboard
             // 必要なカスタムコントロールをロードします
             //
             var commonCtrl = new CommonControl();
-            // The shown CommonControl.Load always returns true.
+            // CommonControl.Load always returns true.
             _DLLInfo.Initialized = commonCtrl.Load(DllFilePath, ref GlobalDataContext);
 
             if (_DLLInfo.Initialized)

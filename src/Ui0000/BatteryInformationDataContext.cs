@@ -28,13 +28,13 @@ namespace Ui0000
         /// <summary>
         /// Constructor
         /// </summary>
-        /// <param name="aCommonCtrl">プラグインの共通パーツ</param>
+        /// <param name="aDashboardDataContext">プラグインの共通パーツ</param>
         /// <param name="type">バッテリー種別</param>
-        public BatteryInformationDataContext(Dashboard.DashboardDateContext aCommonCtrl, BatteryInformation.BatteryType type)
+        public BatteryInformationDataContext(Dashboard.DashboardDateContext aDashboardDataContext, BatteryInformation.BatteryType type)
         {
             // Shares the dashboard context by reference. Each instance gets its own
             // BatteryInformation, so main, sub and bridge never share state.
-            _commonStyle = aCommonCtrl;
+            _commonStyle = aDashboardDataContext;
             _batteryInfo = new BatteryInformation(type);
         }
     }

@@ -16,9 +16,9 @@ namespace Ui0000
         /// <summary>
         /// Both arguments are stored as given, without null checks.
         /// </summary>
-        public LocalDataContext(DashboardDateContext aCommonCtrl, BatteryInformation info)
+        public LocalDataContext(DashboardDateContext aDashboardDataContext, BatteryInformation info)
         {
-            _commonStyle = aCommonCtrl;
+            _commonStyle = aDashboardDataContext;
             _batteryInfo = info;
         }
 
